@@ -29,7 +29,7 @@ namespace AutoUpdate
                     Environment.CurrentDirectory = Application.StartupPath;
                     Process p = new Process();
                     p.StartInfo.WorkingDirectory = "Bin";
-                    p.StartInfo.FileName = "Main.exe";
+                    p.StartInfo.FileName = System.IO.Path.Combine(System.IO.Path.GetFullPath("Bin"), "Main.exe");
                     p.Start();
                 }
                 catch (Exception ex)

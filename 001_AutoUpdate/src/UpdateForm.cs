@@ -108,18 +108,18 @@ namespace AutoUpdate
 
                 //将Bin目录拷贝到根目录
                 ShowProgressLabel("更新程序");
-                Directory.Move(updateDirectoryName + "\\Bin", "Bin");
+                Directory.Move(Path.Combine(updateDirectoryName, "Bin"), "Bin");
                 ShowProgress(60);
                 Thread.Sleep(500);
 
                 //恢复模板
                 ShowProgressLabel("恢复系统模板");
-                Directory.Move("Bin.backup\\standard", "Bin\\standard");
+                Directory.Move(Path.Combine("Bin.backup", "standard"), Path.Combine("Bin", "standard"));
                 ShowProgress(70);
                 Thread.Sleep(500);
 
                 ShowProgressLabel("恢复客户自定义模板");
-                Directory.Move("Bin.backup\\custom", "Bin\\custom");
+                Directory.Move(Path.Combine("Bin.backup", "custom"), Path.Combine("Bin", "custom"));
                 ShowProgress(80);
                 Thread.Sleep(500);
 
@@ -227,7 +227,7 @@ namespace AutoUpdate
                 Process p = new Process();
                 p.StartInfo.WorkingDirectory = "Bin";
                 p.StartInfo.Arguments = "AutoUpdate";
-                p.StartInfo.FileName = "Main.exe";
+                p.StartInfo.FileName = Path.Combine(Path.GetFullPath("Bin"), "Main.exe");
                 p.Start();
                 Environment.Exit(0);
             }

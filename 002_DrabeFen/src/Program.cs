@@ -3,6 +3,8 @@ using System.Windows.Forms;
 using System.Threading;
 using System.Globalization;
 
+[assembly: log4net.Config.XmlConfigurator(Watch = true)]
+
 namespace DrabeFen {
     static class Program {
         private static Mutex m = new Mutex(true, "8882", out newMutexCreated);

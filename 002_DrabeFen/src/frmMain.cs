@@ -195,6 +195,16 @@ namespace DrabeFen
             BeginInvoke(sgi, new object[] { text, showed});
         }
 
+        /*线程外调用 托盘图标显示消息*/
+        public void PShowChatMessage(string text) {
+            SetmmLogInvoke sgi = new SetmmLogInvoke(this.ShowChatMessage);
+            BeginInvoke(sgi, new object[] { text });
+        }
+
+        private void ShowChatMessage(string text) {
+            niMain.ShowBalloonTip(FChatMessageTTL * 1000, this.Text, text, ToolTipIcon.Info);
+        }
+
         /*线程调用 写日志*/
         private void WriteLog(string text, bool showed) {
             logger.Info(text);
@@ -529,7 +539,7 @@ namespace DrabeFen
                 Process process = new Process();
                 process.StartInfo.Arguments = "Main";
                 process.StartInfo.WorkingDirectory = parentDir;
-                process.StartInfo.FileName = "PmsLocalInterface.exe";
+                process.StartInfo.FileName = Path.Combine(parentDir, "PmsLocalInterface.exe");
                 process.Start();
                 Environment.Exit(0);
             } catch(Exception e) {
@@ -555,7 +565,7 @@ namespace DrabeFen
             DirectoryInfo[] directoryInfo = info.GetDirectories();
             foreach (DirectoryInfo item in directoryInfo) {
                 string sourcePath1 = item.FullName;
-                string targetPath1 = item.FullName.Replace(sourceDirectory, targetDirectory);
+                string targetPath1 = Path.Combine(targetDirectory, item.Name);
                 Directory.CreateDirectory(targetPath1);
                 directoryCopy(sourcePath1, targetPath1);
             }
