@@ -1,7 +1,6 @@
 using System;
 using System.Diagnostics;
 using System.IO;
-using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
@@ -42,7 +41,7 @@ public class Install : IDisposable {
 
     // The updater, started in the root as a user or frmMain.StartAutoUpdate starts it.
     public Process StartLauncher(string args = "") {
-        ProcessStartInfo psi = new ProcessStartInfo("mono", "PmsLocalInterface.exe " + args) { WorkingDirectory = Root, UseShellExecute = false };
+        ProcessStartInfo psi = new ProcessStartInfo("mono", "\"" + Path.Combine(Root, "PmsLocalInterface.exe") + "\" " + args) { WorkingDirectory = Root, UseShellExecute = false };
         psi.EnvironmentVariables["http_proxy"] = ProxyUrl;
         psi.EnvironmentVariables["MONO_IOMAP"] = "all";
         return Process.Start(psi);
@@ -115,10 +114,14 @@ public class Install : IDisposable {
         return "";
     }
 
-    public static void KillMain() {
-        foreach (Process p in Process.GetProcessesByName("Main").Concat(Process.GetProcessesByName("PmsLocalInterface"))) {
-            p.Kill();
-            p.WaitForExit();
+    // Under Mono every program's process is named mono-sgen: ours are those started from this install.
+    public void KillMain() {
+        foreach (Process p in Process.GetProcesses()) {
+            string cmdline = "/proc/" + p.Id + "/cmdline";
+            if (p.Id != Process.GetCurrentProcess().Id && File.Exists(cmdline) && File.ReadAllText(cmdline).Contains(Root + "/") && !p.HasExited) {
+                p.Kill();
+                p.WaitForExit();
+            }
         }
     }
 
