@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using DrabeFen;
 using DrabeFen.classes;
 using Xunit;
 
@@ -18,6 +19,12 @@ public class RunningMain : Install {
         File.WriteAllText(Path.Combine(Bin, "standard", "checkout.frx"), "old");
         StartLauncher().WaitForExit();
         Assert.True(WaitFor(() => Listening(Port) && Listening(ChatPort)), "Main's services did not start");
+    }
+
+    public string Window() {
+        string window = "";
+        Assert.True(WaitFor(() => (window = FindWindow("罗盘本地服务程序")) != ""));
+        return window;
     }
 
     public string Printed() {
@@ -46,6 +53,11 @@ public class PrintServiceTests : IClassFixture<RunningMain> {
         Assert.Equal("<Report>checkin</Report>", File.ReadAllText(Path.Combine(standard, "checkin.frx")));
         Assert.Equal("old", File.ReadAllText(Path.Combine(standard, "checkout.frx")));
         Assert.Contains("已下载模板：checkin.frx", main.Log());
+
+        // The update-reports link empties standard/ and fetches them all afresh.
+        Install.XDoTool("mousemove --window " + main.Window() + " 40 38 click 1");
+        string checkout = Path.Combine(standard, "checkout.frx");
+        Assert.True(Install.WaitFor(() => File.Exists(checkout) && File.ReadAllText(checkout) == "<Report>checkout</Report>"), main.Log());
     }
 
     [Fact]
@@ -89,12 +101,41 @@ public class PrintServiceTests : IClassFixture<RunningMain> {
 
     [Fact]
     public void The_language_menu_turns_the_window_texts_both_ways() {
-        string window = "";
-        Assert.True(Install.WaitFor(() => (window = Install.FindWindow("罗盘本地服务程序")) != ""));
+        string window = main.Window();
         Install.XDoTool("mousemove --window " + window + " 83 14 click 1 sleep 0.5 mousemove --window " + window + " 124 38 click 1");
         Assert.True(Install.WaitFor(() => Install.FindWindow("Pms Local Interface") == window, 10));
 
         Install.XDoTool("mousemove --window " + window + " 110 14 click 1 sleep 0.5 mousemove --window " + window + " 150 61 click 1");
         Assert.True(Install.WaitFor(() => Install.FindWindow("罗盘本地服务程序") == window, 10));
+    }
+
+    [Fact]
+    public void About_shows_the_window_title_and_Mains_version() {
+        Install.XDoTool("mousemove --window " + main.Window() + " 134 14 click 1 sleep 0.5 mousemove --window " + main.Window() + " 160 38 click 1");
+        Assert.True(Install.WaitFor(() => Install.FindWindow("About") != "", 10));
+        Assert.NotEqual("", Install.FindWindow(typeof(frmMain).Assembly.GetName().Version.ToString()));
+        Install.XDoTool("key Return");
+        Assert.True(Install.WaitFor(() => Install.FindWindow("About") == "", 10));
+    }
+
+    [Fact]
+    public void A_first_run_without_any_config_opens_the_options_and_restarts_on_the_saved_port() {
+        using (Install install = new Install()) {
+            int port = Install.FreePort();
+            install.StartLauncher();
+            // Without settings the language is the system's, so the titles may be in either.
+            Assert.True(Install.WaitFor(() => Install.FindWindow("提示") + Install.FindWindow("Prompt") != ""), "no first-run prompt");
+            Install.XDoTool("key Return");
+            string options = "";
+            Assert.True(Install.WaitFor(() => (options = Install.FindWindow("选项")) != ""), "no options dialog");
+
+            Install.XDoTool("mousemove --window " + options + " 150 55 click 1 key ctrl+a type " + port);
+            Install.XDoTool("mousemove --window " + options + " 210 216 click 1");
+            Assert.True(Install.WaitFor(() => Install.FindWindow("警告") + Install.FindWindow("Warning") != ""), "no restart question");
+            Install.XDoTool("key Return");
+
+            Assert.True(Install.WaitFor(() => Install.Listening(port)), install.Log());
+            Assert.Contains("<Port>" + port + "</Port>", File.ReadAllText(Path.Combine(install.Bin, "Setting.xml")));
+        }
     }
 }

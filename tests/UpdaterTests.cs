@@ -18,7 +18,7 @@ public class UpdaterTests {
         return install;
     }
 
-    // update.zip in the bucket: the build's Bin with a marker, and a file for the root under Bin/update.
+    // update.zip in the bucket: the build's Bin with a marker, and a file for the root's sub/ under Bin/update.
     private static void PutUpdateZip(Install install, bool withBin) {
         string zip = Path.Combine(install.Bucket, "report", "update", "update.zip");
         Directory.CreateDirectory(Path.GetDirectoryName(zip));
@@ -26,7 +26,8 @@ public class UpdaterTests {
             if (withBin) {
                 AddFolder(archive, Path.Combine(Install.Repo, "out", "Bin"), "Bin/");
                 archive.CreateEntry("Bin/update/");
-                using (StreamWriter writer = new StreamWriter(archive.CreateEntry("Bin/update/root.txt").Open())) {
+                archive.CreateEntry("Bin/update/sub/");
+                using (StreamWriter writer = new StreamWriter(archive.CreateEntry("Bin/update/sub/root.txt").Open())) {
                     writer.Write("for the root");
                 }
             }
@@ -53,7 +54,7 @@ public class UpdaterTests {
             install.StartLauncher("Main");
 
             string uploaded = Path.Combine(install.Bucket, "report", "config", Mac, "Setting.xml");
-            Assert.True(Install.WaitFor(() => File.Exists(Path.Combine(install.Root, "root.txt")) && File.Exists(uploaded), 60), install.Log());
+            Assert.True(Install.WaitFor(() => File.Exists(Path.Combine(install.Root, "sub", "root.txt")) && File.Exists(uploaded), 60), install.Log());
             Assert.True(File.Exists(Path.Combine(install.Bin, "new.txt")));
             Assert.Equal("a", File.ReadAllText(Path.Combine(install.Bin, "standard", "a.frx")));
             Assert.Equal("b", File.ReadAllText(Path.Combine(install.Bin, "custom", "b.frx")));
