@@ -96,9 +96,15 @@ public class InProcessTests : IDisposable {
         using (frmConfig f = new frmConfig()) {
             Assert.Equal(frmMain.FPort.ToString(), Field<TextBox>(f, "txtPort").Text);
             Field<TextBox>(f, "txtPort").Text = "abc";
-            // The refusal's message box is answered from outside, as a person would.
+            // The refusal's message box, with no title, is answered on its OK button from outside, as a person would.
             bool refused = false;
-            Thread answer = new Thread(() => { while (!Volatile.Read(ref refused)) { Thread.Sleep(200); Install.XDoTool("key Return"); } });
+            Thread answer = new Thread(() => {
+                for (string ok; !Volatile.Read(ref refused); Thread.Sleep(200)) {
+                    if ((ok = Install.FindWindow("OK")) != "") {
+                        Install.PressReturn(ok);
+                    }
+                }
+            });
             answer.Start();
             Click(f, "btnSave_Click");
             Volatile.Write(ref refused, true);

@@ -104,6 +104,11 @@ public class Install : IDisposable {
         return output.Trim();
     }
 
+    // Return on that window: with no window manager the keys go to the window under the pointer.
+    public static void PressReturn(string window) {
+        XDoTool("mousemove --window " + window + " 5 5 key Return");
+    }
+
     // The X window of that title: xdotool's own search matches no Chinese title here.
     public static string FindWindow(string title) {
         foreach (string window in XDoTool("search --name .").Split('\n')) {

@@ -112,9 +112,10 @@ public class PrintServiceTests : IClassFixture<RunningMain> {
     [Fact]
     public void About_shows_the_window_title_and_Mains_version() {
         Install.XDoTool("mousemove --window " + main.Window() + " 134 14 click 1 sleep 0.5 mousemove --window " + main.Window() + " 160 38 click 1");
-        Assert.True(Install.WaitFor(() => Install.FindWindow("About") != "", 10));
+        string about = "";
+        Assert.True(Install.WaitFor(() => (about = Install.FindWindow("About")) != "", 10));
         Assert.NotEqual("", Install.FindWindow(typeof(frmMain).Assembly.GetName().Version.ToString()));
-        Install.XDoTool("key Return");
+        Install.PressReturn(about);
         Assert.True(Install.WaitFor(() => Install.FindWindow("About") == "", 10));
     }
 
@@ -124,15 +125,17 @@ public class PrintServiceTests : IClassFixture<RunningMain> {
             int port = Install.FreePort();
             install.StartLauncher();
             // Without settings the language is the system's, so the titles may be in either.
-            Assert.True(Install.WaitFor(() => Install.FindWindow("提示") + Install.FindWindow("Prompt") != ""), "no first-run prompt");
-            Install.XDoTool("key Return");
+            string prompt = "";
+            Assert.True(Install.WaitFor(() => (prompt = Install.FindWindow("提示") + Install.FindWindow("Prompt")) != ""), "no first-run prompt");
+            Install.PressReturn(prompt);
             string options = "";
             Assert.True(Install.WaitFor(() => (options = Install.FindWindow("选项")) != ""), "no options dialog");
 
             Install.XDoTool("mousemove --window " + options + " 150 55 click 1 key ctrl+a type " + port);
             Install.XDoTool("mousemove --window " + options + " 210 216 click 1");
-            Assert.True(Install.WaitFor(() => Install.FindWindow("警告") + Install.FindWindow("Warning") != ""), "no restart question");
-            Install.XDoTool("key Return");
+            string question = "";
+            Assert.True(Install.WaitFor(() => (question = Install.FindWindow("警告") + Install.FindWindow("Warning")) != ""), "no restart question");
+            Install.PressReturn(question);
 
             Assert.True(Install.WaitFor(() => Install.Listening(port)), install.Log());
             Assert.Contains("<Port>" + port + "</Port>", File.ReadAllText(Path.Combine(install.Bin, "Setting.xml")));

@@ -77,8 +77,9 @@ public class UpdaterTests {
                 }
                 install.StartLauncher("Main");
 
-                Assert.True(Install.WaitFor(() => Install.FindWindow("错误") != ""), "no error message");
-                Install.XDoTool("key Return");
+                string error = "";
+                Assert.True(Install.WaitFor(() => (error = Install.FindWindow("错误")) != ""), "no error message");
+                Install.PressReturn(error);
                 Assert.True(Install.WaitFor(() => Install.Listening(port)), install.Log());
                 Assert.False(File.Exists(Path.Combine(install.Bin, "new.txt")));
                 Assert.False(Directory.Exists(Path.Combine(install.Root, "Bin.backup")));
@@ -105,8 +106,9 @@ public class UpdaterTests {
                 install.StartLauncher();
 
                 if (c[2] == "asks") {
-                    Assert.True(Install.WaitFor(() => Install.FindWindow("提示") != ""), string.Join(" ", c));
-                    Install.XDoTool("key Return");
+                    string prompt = "";
+                    Assert.True(Install.WaitFor(() => (prompt = Install.FindWindow("提示")) != ""), string.Join(" ", c));
+                    Install.PressReturn(prompt);
                     Assert.True(Install.WaitFor(() => Install.FindWindow("AutoUpdate") != ""), "the updater did not start");
                 }
                 else {
