@@ -87,7 +87,7 @@ public class InProcessTests : IDisposable {
         Assert.False(File.Exists(old));
         Assert.True(File.Exists(recent));
         Assert.False(File.Exists(Path.Combine(frmMain.FLogDir, "log.txt")));
-        Assert.True(File.Exists(Path.Combine(frmMain.FLogDir, "log" + DateTime.Now.ToString("yyyyMMddhh") + ".txt")));
+        Assert.True(File.Exists(Path.Combine(frmMain.FLogDir, "log" + DateTime.Now.ToString("yyyyMMddHH") + ".txt")));
     }
 
     [Fact]

@@ -85,12 +85,15 @@ public class Install : IDisposable {
         }
     }
 
-    // One connection: the text, then the answer up to the end of the connection.
-    public static string Send(int port, string text) {
+    // One connection: the text, sent in two parts with a pause after byte pauseAfter when that is set, then the answer
+    // up to the end of the connection.
+    public static string Send(int port, string text, int pauseAfter = 0) {
         using (TcpClient client = new TcpClient("127.0.0.1", port)) {
             NetworkStream stream = client.GetStream();
             byte[] data = Encoding.UTF8.GetBytes(text);
-            stream.Write(data, 0, data.Length);
+            stream.Write(data, 0, pauseAfter);
+            Thread.Sleep(pauseAfter > 0 ? 500 : 0);
+            stream.Write(data, pauseAfter, data.Length - pauseAfter);
             client.Client.Shutdown(SocketShutdown.Send);
             return new StreamReader(stream, Encoding.UTF8).ReadToEnd();
         }

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Text;
 using DrabeFen;
 using DrabeFen.classes;
 using Xunit;
@@ -63,8 +64,10 @@ public class PrintServiceTests : IClassFixture<RunningMain> {
     [Fact]
     public void A_request_prints_its_rows_on_the_template_and_the_default_printer() {
         Assert.True(Install.WaitFor(() => File.Exists(Path.Combine(main.Bin, "standard", "checkin.frx"))));
-        string answer = Install.Send(main.Port, "<ReportRequest><ReportName>checkin</ReportName><Data>"
-            + "<Guest><Name>张三</Name><Room>101</Room></Guest><Guest><Name>Li</Name><Room>102</Room></Guest></Data></ReportRequest>");
+        string request = "<ReportRequest><ReportName>checkin</ReportName><Data>"
+            + "<Guest><Name>张三</Name><Room>101</Room></Guest><Guest><Name>Li</Name><Room>102</Room></Guest></Data></ReportRequest>";
+        // The request comes in two parts, split inside 张.
+        string answer = Install.Send(main.Port, request, Encoding.UTF8.GetByteCount(request.Substring(0, request.IndexOf('张'))) + 1);
 
         Assert.Contains("<ResultCode>200</ResultCode>", answer);
         string printed = main.Printed();

@@ -18,18 +18,21 @@ public class UpdaterTests {
         return install;
     }
 
-    // update.zip in the bucket: the build's Bin with a marker, and a file for the root's sub/ under Bin/update.
+    // update.zip in the bucket: the build's Bin with a marker, a default Setting.xml, and a file for the root's sub/ under
+    // Bin/update with no folder entries above it; or, one that cannot be applied, a Bin with a custom/ of its own.
     private static void PutUpdateZip(Install install, bool withBin) {
         string zip = Path.Combine(install.Bucket, "report", "update", "update.zip");
         Directory.CreateDirectory(Path.GetDirectoryName(zip));
         using (ZipArchive archive = ZipFile.Open(zip, ZipArchiveMode.Create)) {
             if (withBin) {
                 AddFolder(archive, Path.Combine(Install.Repo, "out", "Bin"), "Bin/");
-                archive.CreateEntry("Bin/update/");
-                archive.CreateEntry("Bin/update/sub/");
+                archive.CreateEntry("Bin/Setting.xml").Open().Dispose();
                 using (StreamWriter writer = new StreamWriter(archive.CreateEntry("Bin/update/sub/root.txt").Open())) {
                     writer.Write("for the root");
                 }
+            }
+            else {
+                archive.CreateEntry("Bin/custom/c.frx").Open().Dispose();
             }
             archive.CreateEntry("Bin/new.txt").Open().Dispose();
         }
@@ -50,6 +53,7 @@ public class UpdaterTests {
         int port;
         using (Install install = Installed(out port)) {
             PutUpdateZip(install, true);
+            string setting = File.ReadAllText(Path.Combine(install.Bin, "Setting.xml"));
 
             install.StartLauncher("Main");
 
@@ -58,7 +62,8 @@ public class UpdaterTests {
             Assert.True(File.Exists(Path.Combine(install.Bin, "new.txt")));
             Assert.Equal("a", File.ReadAllText(Path.Combine(install.Bin, "standard", "a.frx")));
             Assert.Equal("b", File.ReadAllText(Path.Combine(install.Bin, "custom", "b.frx")));
-            Assert.Equal(File.ReadAllText(Path.Combine(install.Bin, "Setting.xml")), File.ReadAllText(uploaded));
+            Assert.Equal(setting, File.ReadAllText(Path.Combine(install.Bin, "Setting.xml")));
+            Assert.Equal(setting, File.ReadAllText(uploaded));
             Assert.False(Directory.Exists(Path.Combine(install.Root, "Bin.backup")));
             Assert.False(Directory.Exists(Path.Combine(install.Root, "update")));
             Assert.False(Directory.Exists(Path.Combine(install.Bin, "update")));
@@ -83,6 +88,7 @@ public class UpdaterTests {
                 Assert.True(Install.WaitFor(() => Install.Listening(port)), install.Log());
                 Assert.False(File.Exists(Path.Combine(install.Bin, "new.txt")));
                 Assert.False(Directory.Exists(Path.Combine(install.Root, "Bin.backup")));
+                Assert.Equal("a", File.ReadAllText(Path.Combine(install.Bin, "standard", "a.frx")));
                 Assert.Equal("b", File.ReadAllText(Path.Combine(install.Bin, "custom", "b.frx")));
                 install.KillMain();
             }

@@ -54,7 +54,7 @@ namespace AutoUpdate
             try
             {
                 wb = new WebClient();
-                url = serverUrl + "/" + updateZipFileName;
+                url = serverUrl + updateZipFileName;
                 wb.DownloadFile(url, updateZipFileName);
                 wb.Dispose();
                 Directory.CreateDirectory(updateDirectoryName);
@@ -70,10 +70,12 @@ namespace AutoUpdate
             Thread.Sleep(500);
             ShowProgressLabel("解压缩文件");
 
+            ZipInputStream zipStream = null;
+            FileStream fs = null;
             try
             {
                 //解压缩Zip文件
-                ZipInputStream zipStream = new ZipInputStream(File.OpenRead(updateZipFileName));
+                zipStream = new ZipInputStream(File.OpenRead(updateZipFileName));
                 ZipEntry item;
                 while ((item = zipStream.GetNextEntry()) != null)
                 {
@@ -87,7 +89,8 @@ namespace AutoUpdate
                     {
                         byte[] data = new byte[1024];
                         int size;
-                        FileStream fs = File.Create(GetEntryPath(item.Name));
+                        Directory.CreateDirectory(Path.GetDirectoryName(GetEntryPath(item.Name)));
+                        fs = File.Create(GetEntryPath(item.Name));
                         while ((size = zipStream.Read(data, 0, data.Length)) > 0)
                         {
                             fs.Write(data, 0, size);
@@ -125,7 +128,7 @@ namespace AutoUpdate
 
                 //恢复配置文件
                 ShowProgressLabel("恢复客户配置文件");
-                File.Copy("Bin.backup\\Setting.xml", "Bin\\Setting.xml");
+                File.Copy("Bin.backup\\Setting.xml", "Bin\\Setting.xml", true);
                 ShowProgress(90);
                 Thread.Sleep(500);
 
@@ -144,6 +147,15 @@ namespace AutoUpdate
             }
             catch (Exception  ex)
             {
+                //关闭解压缩中打开的文件
+                if (fs != null)
+                {
+                    fs.Close();
+                }
+                if (zipStream != null)
+                {
+                    zipStream.Close();
+                }
                 MessageBox.Show("更新失败："+ex.Message, "错误", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 //删除下载临时文件以及文件夹
                 if (Directory.Exists(updateDirectoryName))
@@ -160,6 +172,14 @@ namespace AutoUpdate
                 {
                     if (Directory.Exists("Bin"))
                     {
+                        //取回已移入新版本的模板
+                        foreach (string dir in new string[] { "standard", "custom" })
+                        {
+                            if (!Directory.Exists(Path.Combine("Bin.backup", dir)) && Directory.Exists(Path.Combine("Bin", dir)))
+                            {
+                                Directory.Move(Path.Combine("Bin", dir), Path.Combine("Bin.backup", dir));
+                            }
+                        }
                         Directory.Delete("Bin",true);
                     }
                     Directory.Move("Bin.backup", "Bin");

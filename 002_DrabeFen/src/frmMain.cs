@@ -276,7 +276,7 @@ namespace DrabeFen
                 if (FPrintName.Trim() == "") {
                     str = "(默认)";
                     if (FLanguage == "English") {
-                        str = str+"default";
+                        str = "(default)";
                     }
                     this.stpSvrInfo.Text = this.stpSvrInfo.Text + str;
                 }
@@ -301,7 +301,7 @@ namespace DrabeFen
                 if (FPrintName.Trim() == "") {
                     str = "(默认)";
                     if (FLanguage == "English") {
-                        str = str + "default";
+                        str = "(default)";
                     }
                     this.stpSvrInfo.Text = this.stpSvrInfo.Text + str;
                 }
@@ -492,7 +492,7 @@ namespace DrabeFen
                 XmlElement root = updateXmlDoc.DocumentElement;
                 string updateVersion = root.SelectSingleNode("Version").InnerText.Trim();
                 string localVersion = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString();
-                if (string.Compare(updateVersion, localVersion) > 0) {
+                if (new Version(updateVersion).CompareTo(new Version(localVersion)) > 0) {
                     string macFlag = "";
                     string mac = Computer.GetInstance().GetMacAddress();
                     XmlNode nd = root.SelectSingleNode("Flag");
@@ -505,7 +505,7 @@ namespace DrabeFen
                     else {
                         string[] flags = macFlag.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
                         foreach (string flag in flags) {
-                            if(mac.Substring(0, flag.Length) == flag) {
+                            if(mac.StartsWith(flag, StringComparison.Ordinal)) {
                                 needToUpdate = true;
                                 break;
                             }

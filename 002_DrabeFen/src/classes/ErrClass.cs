@@ -29,7 +29,7 @@ namespace DrabeFen.classes
             // Archive past 1 MiB plus 1 KiB, that is 1,049,600 bytes.
             if (f.Length > 1048576 + 1024)
             {
-                string LLogF2 = frmMain.FLogDir + "\\log" + DateTime.Now.ToString("yyyyMMddhh") + ".txt";
+                string LLogF2 = frmMain.FLogDir + "\\log" + DateTime.Now.ToString("yyyyMMddHH") + ".txt";
                 // Name is hour-precise and MoveTo fails on an existing target, so a same-hour
                 // archive is replaced.
                 if (File.Exists(LLogF2))

@@ -29,9 +29,11 @@ namespace DrabeFen.classes {
                 }
 
                 if (frmMain.FPrintName.Trim() == "") {
-                    Notice += "(默认)";
                     if (frmMain.FLanguage == "English") {
-                        Notice += "default";
+                        Notice += "(default)";
+                    }
+                    else {
+                        Notice += "(默认)";
                     }
                 }
                 else {
@@ -46,19 +48,23 @@ namespace DrabeFen.classes {
             }
 
             while (true) {
+                Socket Cli = null;
                 try {
                     Sck.Listen(100);
-                    Socket Cli = Sck.Accept();
+                    Cli = Sck.Accept();
                     IPEndPoint Point = (IPEndPoint)Cli.RemoteEndPoint;
                     string mystr = "";
                     byte[] myByte = new byte[256 * 1024];
                     int mylen = 0;
+                    Decoder utf8 = Encoding.UTF8.GetDecoder();
                     do {
                         mylen = Cli.Receive(myByte, myByte.Length, SocketFlags.None);
                         if (mylen <= 0)
                             break;
-                        mystr += Encoding.UTF8.GetString(myByte, 0, mylen);
-                        if (mystr.ToUpper().IndexOf("<ReportRequest>".ToUpper()) < 0) {
+                        char[] chars = new char[utf8.GetCharCount(myByte, 0, mylen)];
+                        utf8.GetChars(myByte, 0, mylen, chars, 0);
+                        mystr += new string(chars);
+                        if (mystr.Length >= "<ReportRequest>".Length && mystr.ToUpper().IndexOf("<ReportRequest>".ToUpper()) < 0) {
                             //XML格式错误
                             throw new ApplicationException("XML格式错误,找不到<ReportRequest>节点");
                         }
@@ -80,7 +86,7 @@ namespace DrabeFen.classes {
                         sRe += "<ResultCode>500</ResultCode>\r\n";
                     }
 
-                    sRe += "<ResultMessage>" + msg + "</ResultMessage>\r\n";
+                    sRe += "<ResultMessage>" + System.Security.SecurityElement.Escape(msg) + "</ResultMessage>\r\n";
 
                     sRe += "</ReportResponse>";
                     sRe += "\0";
@@ -93,6 +99,9 @@ namespace DrabeFen.classes {
                 }
                 catch (Exception ie) {
                     new ErrClass().WriteLog(ie.Message, false); 
+                    if (Cli != null) {
+                        Cli.Close();
+                    }
                 }
             }
         }
