@@ -89,8 +89,9 @@ namespace AutoUpdate
                     {
                         byte[] data = new byte[1024];
                         int size;
-                        Directory.CreateDirectory(Path.GetDirectoryName(GetEntryPath(item.Name)));
-                        fs = File.Create(GetEntryPath(item.Name));
+                        string entryPath = GetEntryPath(item.Name);
+                        Directory.CreateDirectory(Path.GetDirectoryName(entryPath));
+                        fs = File.Create(entryPath);
                         while ((size = zipStream.Read(data, 0, data.Length)) > 0)
                         {
                             fs.Write(data, 0, size);
