@@ -52,7 +52,6 @@ namespace DrabeFen.classes {
                 try {
                     Sck.Listen(100);
                     Cli = Sck.Accept();
-                    IPEndPoint Point = (IPEndPoint)Cli.RemoteEndPoint;
                     string mystr = "";
                     byte[] myByte = new byte[256 * 1024];
                     int mylen = 0;
